@@ -1,6 +1,5 @@
 // Stand-in for SQL Server: speaks just enough TDS for GenericUIList's query and hands each
 // statement to an in-memory SQLite database loaded from the SQL script named as the argument.
-using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -64,13 +63,9 @@ namespace SqlServer
                             Execute(new BinaryReader(new MemoryStream(message.ToArray())), w);
                         }
                     }
-                    byte[] data = reply.ToArray();
-                    for (int at = 0; at < data.Length; at += 4088)
-                    {
-                        int n = Math.Min(4088, data.Length - at);
-                        stream.Write(new byte[] { 4, (byte)(at + n == data.Length ? 1 : 0), (byte)((n + 8) >> 8), (byte)(n + 8), 0, 0, 1, 0 });
-                        stream.Write(data, at, n);
-                    }
+                    // The page's replies fit in one packet, so each goes out marked last.
+                    stream.Write(new byte[] { 4, 1, (byte)((reply.Length + 8) >> 8), (byte)(reply.Length + 8), 0, 0, 1, 0 });
+                    stream.Write(reply.ToArray());
                 }
             }
             catch (IOException)
@@ -97,8 +92,9 @@ namespace SqlServer
                 }
                 else
                 {
-                    r.ReadByte();
-                    value = r.ReadByte() switch { 1 => r.ReadByte(), 2 => r.ReadInt16(), 4 => r.ReadInt32(), _ => r.ReadInt64() };
+                    // INTN's two length bytes, then the page's 4-byte int.
+                    r.ReadBytes(2);
+                    value = r.ReadInt32();
                 }
                 if (i == 0)
                 {
